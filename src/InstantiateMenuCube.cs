@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+
+public class InstantiateMenuCube : MonoBehaviour
+{
+    private float _time;
+
+    public GameObject flyBar;
+
+    public bool lifeTime;
+
+    public float flyBarTime;
+
+    public int count=5;
+
+    private void Start()
+    {
+    }
+
+    
+    private void Update()
+    {
+        _time += Time.deltaTime;
+        // Zeroing rather than subtracting drops overshoot, so batches are at least 0.4 s apart.
+        if (_time >= 0.4f)
+        {
+            _time = 0;
+            for (int i = 0; i < count; i++)
+            {
+                GameObject obj = (GameObject)Instantiate(flyBar, new Vector3(transform.position.x, transform.position.y, 0), Quaternion.Euler(0, 0, UnityEngine.Random.Range(0, 360)));
+                obj.transform.parent = gameObject.transform;
+                if (lifeTime)
+                {
+                    // When lifeTime is set, the prefab must carry a flyMenuCube component.
+                    obj.GetComponent<flyMenuCube>().lifetime = true;
+                    obj.GetComponent<flyMenuCube>().flyBarTime = flyBarTime;
+                }
+            }
+        }
+      
+    }
+}
