@@ -31,6 +31,7 @@ public class mainMenu : MonoBehaviour {
 			PlayerPrefs.SetInt("useLevel",1);
 			PlayerPrefs.SetInt ("yindao",1);
 			PlayerPrefs.SetInt ("qiuid",1);
+			LifeCheck._lifecheck.Init();
 		}
 		if(allClean){
 			PlayerPrefs.DeleteAll();
