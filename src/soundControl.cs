@@ -133,6 +133,8 @@ public class soundControl : MonoBehaviour {
 	}
 
 	public void playBump(){
+		if(isSound)
+			bumpSource.Play ();
 	}
 
 	public void playFriction(){
