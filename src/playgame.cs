@@ -724,6 +724,9 @@ public class playgame : MonoBehaviour {
 		ui_panel [4].GetComponent<TweenScale> ().PlayReverse ();
 		Invoke ("active", 1);
 	}
+	public void active(){
+		ui_panel [4].SetActive (true);
+	}
 	public void noAD_back(){
 		ui_panel [11].SetActive (false);
 
