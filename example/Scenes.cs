@@ -145,7 +145,7 @@ public static class Scenes {
 		Button("pause_Help", panels[1], game.pause_Help);
 		Button("tishi_back", panels[2], game.tishi_back);
 		panels[3].AddComponent<TweenPosition>().enabled = false;
-		Button("btn_ad", Obj("Sprite", panels[3]), game.unityAD);
+		Button("btn_ad", Obj("Sprite", panels[3]), game.unityAD, false);
 		Button("gameoverRestart", panels[3], game.gameoverRestart);
 		Button("gameoverBack", panels[3], game.gameoverBack);
 		panels[4].AddComponent<TweenScale>().enabled = false;
@@ -182,6 +182,7 @@ public static class Scenes {
 		guide._shouzhi2 = Obj("shouzhi2", panels[6], false);
 		TweenTransform second = guide._shouzhi2.AddComponent<TweenTransform>();
 		second.enabled = false;
+		second.duration = 2;
 		EventDelegate.Add(second.onFinished, guide.shouzhi_2_move);
 		guide._shouzhi3 = Obj("shouzhi3", panels[6], false);
 		guide._shouzhi3.AddComponent<TweenScale>().enabled = false;
