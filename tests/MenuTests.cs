@@ -13,8 +13,10 @@ public class MenuTests : GameTest {
 		PlayerPrefs.SetInt("level_1", 3);
 		PlayerPrefs.SetInt("level_2", 1);
 		PlayerPrefs.SetInt("level_3", 2);
+		PlayerPrefs.SetInt("maxStarCount", 7);
 		Boot();
 		Run("tap play");
+		Assert.Equal("7/180", Text("xingCount"));
 		Assert.Equal(GameState._currentState.SelectLevel, GameState.m_currentState);
 		Assert.False(Find("main"));
 		Assert.Equal(new[] { "vvv", "yx_xing", "yx_xing", "yx_xing" }, Stars(1));
