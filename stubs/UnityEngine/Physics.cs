@@ -23,17 +23,14 @@ namespace UnityEngine {
 	public class Rigidbody : Component {
 		public Vector3 velocity;
 		public float mass = 1;
-		public bool isKinematic;
 
 		public void AddForce (Vector3 force) {
 			velocity = velocity + force / mass * Time.deltaTime;
 		}
 
 		internal void Step () {
-			if (!isKinematic) {
-				velocity.y -= 9.81f * Time.deltaTime;
-				transform.position = transform.position + velocity * Time.deltaTime;
-			}
+			velocity.y -= 9.81f * Time.deltaTime;
+			transform.position = transform.position + velocity * Time.deltaTime;
 		}
 	}
 
