@@ -116,6 +116,20 @@ public class PlayTests : GameTest {
 		Assert.True(Playing("menuBackgroundSource"));
 	}
 
+	[Fact]
+	public void AWonLevelOutOfShotsShowsTheWinPanelTwoSecondsLater () {
+		Play(6);
+		Run("move block1 25 0", "move block2 25 0", "wait 3.1");
+		Launch(700);
+		Launch(700);
+		Launch(700);
+		Run("wait 1.9");
+		Assert.False(Find("win"));
+		Run("wait 0.2");
+		Assert.True(Find("win"));
+		Assert.Equal(2, Pref("level_6"));
+	}
+
 	[Theory]
 	[InlineData(21, 0, 21, 0)]
 	[InlineData(21, 44, 22, 1)]
