@@ -84,8 +84,11 @@ public static class Host {
 				target.SendMessage("OnClick");
 			} else if (words[0] == "move") {
 				target.transform.position = new Vector3(float.Parse(words[2], CultureInfo.InvariantCulture), float.Parse(words[3], CultureInfo.InvariantCulture), target.transform.position.z);
-			} else if (words[0] == "hit" && GameObject.Find(words[2]) != null) {
-				target.SendMessage("OnCollisionEnter2D", new Collision2D(GameObject.Find(words[2]).GetComponent<Collider2D>()));
+			} else if (words[0] == "hit") {
+				GameObject other = GameObject.Find(words[2]);
+				if (other != null) {
+					target.SendMessage("OnCollisionEnter2D", new Collision2D(other.GetComponent<Collider2D>()));
+				}
 			}
 			break;
 		default:
