@@ -41,7 +41,7 @@ public abstract class GameTest {
 		Run("wait 5");
 	}
 
-	/// <summary>Starts the app again on the same prefs file.</summary>
+	/// <summary>Forgets all in memory as a new process would, then starts as Program does, on the same prefs file.</summary>
 	protected void Restart () {
 		Engine.Reset();
 		Start();

@@ -124,20 +124,29 @@ namespace UnityEngine {
 
 	// Kept in a plain text file, key=value a line, named by PLAYERPREFS (default playerprefs.txt).
 	public static class PlayerPrefs {
-		static Dictionary<string, string> values = new Dictionary<string, string>();
+		static Dictionary<string, string> loaded;
 
 		static string path { get { return Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt"; } }
 
-		internal static void Load () {
-			values.Clear();
+		// Read from the file on the first use after a start, as the player does.
+		static Dictionary<string, string> values { get { return loaded ?? Load(); } }
+
+		/// <summary>Forgets the values in memory, as a new process starts without them.</summary>
+		internal static void Forget () {
+			loaded = null;
+		}
+
+		static Dictionary<string, string> Load () {
+			loaded = new Dictionary<string, string>();
 			if (File.Exists(path)) {
 				foreach (string line in File.ReadAllLines(path)) {
 					int at = line.IndexOf('=');
 					if (at > 0) {
-						values[line.Substring(0, at)] = line.Substring(at + 1);
+						loaded[line.Substring(0, at)] = line.Substring(at + 1);
 					}
 				}
 			}
+			return loaded;
 		}
 
 		static void Save () {
