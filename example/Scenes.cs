@@ -206,7 +206,7 @@ public static class Scenes {
 	}
 
 	// Three blocks of 40 reach the stars at 30, 60 and 90; a fourth, of -30, takes points away.
-	// They float until hit; block3's body is kinematic until its targetBar makes it dynamic.
+	// They float until hit; block3's targetBar, set kinematic, makes its body kinematic.
 	public static GameObject Level (int n) {
 		GameObject root = Engine.Prefab(Obj("level_" + n));
 		level rules = root.AddComponent<level>();
@@ -251,7 +251,7 @@ public static class Scenes {
 	static void Block (GameObject level, string name, int score, float x, float y, bool kinematic) {
 		GameObject block = Obj(name, level);
 		block.transform.position = new Vector3(x, y, 0);
-		block.AddComponent<Rigidbody2D>().isKinematic = kinematic;
+		block.AddComponent<Rigidbody2D>();
 		block.AddComponent<Collider2D>();
 		targetBar bar = block.AddComponent<targetBar>();
 		bar.score = score;

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel.Design;
+using System.Globalization;
 using UnityEngine;
 
 public class LifeCheck : MonoBehaviour {
@@ -68,14 +69,18 @@ public class LifeCheck : MonoBehaviour {
 
             // Both times become seconds since midnight, read as hour:minute:second. For example,
             // 10:05:30 gives 36000 + 300 + 30 = 36330.
-            SpliteTimes2 = DateTime.Now.ToLongTimeString().Split(':');
+            SpliteTimes2 = DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture).Split(':');
             string[] timeset = noDestroy._getInstance.timelist[0].ToString().Split(':');
 
             currentSecond = (SecondCalculate(float.Parse(SpliteTimes2[0]), 0) + SecondCalculate(float.Parse(SpliteTimes2[1]), 1) +
                              float.Parse(SpliteTimes2[2]));
             targetSecond = (SecondCalculate(float.Parse(timeset[0]), 0) + SecondCalculate(float.Parse(timeset[1]), 1) +
                             float.Parse(timeset[2]));
-
+            // A stamp later than now was made before midnight.
+            if (currentSecond < targetSecond)
+            {
+                currentSecond += 86400;
+            }
 
             if (currentSecond - targetSecond >= CD)
             {
@@ -83,9 +88,9 @@ public class LifeCheck : MonoBehaviour {
                 // of letting them fire together.
                 if (noDestroy._getInstance.timelist.Count > 1)
                 {
-                    noDestroy._getInstance.timelist[1] = System.DateTime.Now.ToLongTimeString();
+                    noDestroy._getInstance.timelist[1] = System.DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
                 }
-                if ((PlayerPrefs.GetInt("life") + 15) >= maxLife)
+                if ((PlayerPrefs.GetInt("life") + 1) >= maxLife)
                 {
 
                     PlayerPrefs.SetInt("life", maxLife);
@@ -95,7 +100,7 @@ public class LifeCheck : MonoBehaviour {
                 }
                 else
                 {
-                    PlayerPrefs.SetInt("life", PlayerPrefs.GetInt("life") + 15);
+                    PlayerPrefs.SetInt("life", PlayerPrefs.GetInt("life") + 1);
                     m_life = PlayerPrefs.GetInt("life");
                     UL_life.text = m_life.ToString();
                     noDestroy._getInstance.timelist.RemoveAt(0);
@@ -139,7 +144,7 @@ public class LifeCheck : MonoBehaviour {
         }
         m_life--;
         PlayerPrefs.SetInt("life", m_life);
-        recordTime = System.DateTime.Now.ToLongTimeString();
+        recordTime = System.DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
         UL_life.text = m_life.ToString();
         // Each spent life adds one stamp, and each stamp is one pending refill.
         noDestroy._getInstance.timelist.Add(recordTime);
@@ -172,7 +177,7 @@ public class LifeCheck : MonoBehaviour {
         // as YY and DD for the new-day check.
         if (noDestroy._getInstance.timelist.Count > 0)
         {
-            string[] YYDD = DateTime.Now.ToString().Split('/', ' ', ':');
+            string[] YYDD = DateTime.Now.ToString(CultureInfo.InvariantCulture).Split('/', ' ', ':');
             PlayerPrefs.SetString("YY", YYDD[0]);
             PlayerPrefs.SetString("DD", YYDD[1]);
             PlayerPrefs.SetInt("timecount", noDestroy._getInstance.timelist.Count);
@@ -186,7 +191,7 @@ public class LifeCheck : MonoBehaviour {
     {
         if (noDestroy._getInstance.timelist.Count > 0)
         {
-            string[] YYDD = DateTime.Now.ToString().Split('/', ' ', ':');
+            string[] YYDD = DateTime.Now.ToString(CultureInfo.InvariantCulture).Split('/', ' ', ':');
             PlayerPrefs.SetString("YY", YYDD[0]);
             PlayerPrefs.SetString("DD", YYDD[1]);
             PlayerPrefs.SetInt("timecount", noDestroy._getInstance.timelist.Count);
@@ -219,12 +224,12 @@ public class LifeCheck : MonoBehaviour {
         UL_life.text = m_life.ToString();
         string YY_D = PlayerPrefs.GetString("YY");
         string DD_D = PlayerPrefs.GetString("DD");
-        string[] YYDD = System.DateTime.Now.ToString().Split('/', ' ', ':');
+        string[] YYDD = System.DateTime.Now.ToString(CultureInfo.InvariantCulture).Split('/', ' ', ':');
         if (YY_D.Length > 0)
         {
-            // A larger first or second date field than the saved one counts as a new day, which
-            // means a full refill and the stamps are discarded.
-            if (int.Parse(YY_D) < int.Parse(YYDD[0]) || int.Parse(DD_D) < int.Parse(YYDD[1]))
+            // A first or second date field (month and day) other than the saved one counts as a new
+            // day, which means a full refill and the stamps are discarded.
+            if (int.Parse(YY_D) != int.Parse(YYDD[0]) || int.Parse(DD_D) != int.Parse(YYDD[1]))
             {
                 m_life = maxLife;
                 PlayerPrefs.SetInt("life", m_life);
@@ -242,16 +247,17 @@ public class LifeCheck : MonoBehaviour {
 
         if (noDestroy._getInstance.timelist.Count > 0)
         {
-            SpliteTimes2 = DateTime.Now.ToLongTimeString().Split(':');
+            SpliteTimes2 = DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture).Split(':');
             currentSecond = (SecondCalculate(float.Parse(SpliteTimes2[0]), 0) + SecondCalculate(float.Parse(SpliteTimes2[1]), 1) +
                              float.Parse(SpliteTimes2[2]));
             string[] timeset = noDestroy._getInstance.timelist[0].ToString().Split(':');
             targetSecond = (SecondCalculate(float.Parse(timeset[0]), 0) + SecondCalculate(float.Parse(timeset[1]), 1) +
                             float.Parse(timeset[2]));
 
-            // Drops stamps whose refill time has passed, treating later stamps as CD apart. For
-            // example, with three stamps, the oldest at 10:00:00, now 10:01:10 and CD 30, two are
-            // removed and the target stops at 10:01:00.
+            // Drops stamps whose refill time has passed, a life for each, treating later stamps as
+            // CD apart. For example, with three stamps, the oldest at 10:00:00, now 10:01:10 and
+            // CD 30, two are removed and the target stops at 10:01:00, where the third one's wait
+            // starts.
             while (noDestroy._getInstance.timelist.Count > 0 && currentSecond - targetSecond >= CD)
             {
                 if (noDestroy._getInstance.timelist.Count > 1)
@@ -259,6 +265,11 @@ public class LifeCheck : MonoBehaviour {
                     targetSecond += CD;
                 }
                 noDestroy._getInstance.timelist.RemoveAt(0);
+                Addlife(1);
+            }
+            if (noDestroy._getInstance.timelist.Count > 0)
+            {
+                noDestroy._getInstance.timelist[0] = FloatToTime((int)targetSecond);
             }
         }
         UL_life.text = m_life.ToString();

@@ -10,14 +10,12 @@ public class UmengManager : MonoBehaviour {
 		Umeng.Analytics.onResume(Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId);
 	}
 	
-	void OnApplicationPause() {
+	void OnApplicationPause(bool pause) {
+		isPause = pause;
 		if(isPause)
 			Umeng.Analytics.onPause();
 		else
 		 	Umeng.Analytics.onResume(Umeng.Analytics.AppKey,Umeng.Analytics.ChannelId);
-		// The pause parameter is ignored and the flag just alternates, so calls must alternate
-		// pause and resume, starting with a pause.
-		isPause = !isPause;
 	}
 
 	void OnApplicationQuit() {

@@ -36,6 +36,7 @@ public class mainMenu : MonoBehaviour {
 		if(allClean){
 			PlayerPrefs.DeleteAll();
 		}
+		isOpenMusic = PlayerPrefs.GetInt("music") == 0;
 
 		if(PlayerPrefs.GetInt("two")==0){
 			tishi_2.gameObject.SetActive(true);

@@ -177,6 +177,9 @@ public class playgame : MonoBehaviour {
 				if (Input.touchCount == 0) {
 					qiu.transform.FindChild ("jiantou1").gameObject.SetActive (false);
 					qiu.transform.FindChild ("line").gameObject.SetActive (false);
+					isClickArea = false;
+					refreshEmitCount ();
+					emitVector = -(pos - touchBegan);
 					qiu.GetComponent<Rigidbody2D> ().AddForce (new Vector2 (emitVector.x, emitVector.y) * Mathf.Lerp (0, qiu.GetComponent<emitBallControl> ().power, 1 / maxLengh));
 					totalScore += qiu.GetComponent<emitBallControl> ().score;
 					refreshScore ();

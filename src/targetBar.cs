@@ -21,7 +21,7 @@ public class targetBar : MonoBehaviour {
 		}
 
 		if (isKinematic) {
-			GetComponent<Rigidbody2D>().isKinematic = false;		
+			GetComponent<Rigidbody2D>().isKinematic = true;		
 		}
 	}
 	

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,16 +9,26 @@ public class LifeTests : GameTest {
 	static List<string> Stamps { get { return noDestroy._getInstance.timelist; } }
 
 	static string Ago (int seconds) {
-		return DateTime.Now.AddSeconds(-seconds).ToLongTimeString();
+		return DateTime.Now.AddSeconds(-seconds).ToString("HH:mm:ss", CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>The phone's locale, which the game sees once it runs.</summary>
+	static void Locale (string name) {
+		CultureInfo.CurrentCulture = new CultureInfo(name);
 	}
 
 	[Fact]
-	public void ASpentLifeIsStampedCountsDownAndRefillsOnceTheStampIsOlderThanTheCD () {
+	public void EachSpentLifeIsStampedCountsDownAndRefillsOnceItsStampIsOlderThanTheCD () {
 		Boot();
+		Locale("en-US");
 		Assert.Equal("15", Text("UL_life"));
-		Run("key J");
+		Run("key J", "key J");
+		Assert.Equal("13", Text("UL_life"));
+		Assert.Equal(2, Stamps.Count);
+		Assert.Matches("^00:00:(29|30)$", Text("RecoverTime"));
+		Stamps[0] = Ago(31);
+		Run("wait 0.05");
 		Assert.Equal("14", Text("UL_life"));
-		Assert.Single(Stamps);
 		Assert.Matches("^00:00:(29|30)$", Text("RecoverTime"));
 		Stamps[0] = Ago(31);
 		Run("wait 0.05");
@@ -53,19 +64,21 @@ public class LifeTests : GameTest {
 	}
 
 	[Fact]
-	public void TheNextStartReloadsLivesDropsPassedStampsAndRefillsOnANewDay () {
+	public void TheNextStartReloadsLivesGivesALifeForEachPassedStampAndRefillsOnANewDay () {
 		Boot();
+		Locale("de-DE");
 		Run("key J", "key J");
 		Stamps[0] = Ago(40);
 		Stamps[1] = Ago(5);
-		string pending = Stamps[1];
+		string next = Ago(10);
 		Run("quit");
 		Restart();
+		Locale("de-DE");
 		Run("wait 5");
 		Assert.Equal("", Text("UL_life"));
 		Run("wait 1");
-		Assert.Equal("13", Text("UL_life"));
-		Assert.Equal(new[] { pending }, Stamps);
+		Assert.Equal("14", Text("UL_life"));
+		Assert.Equal(new[] { next }, Stamps);
 		Run("quit");
 		PlayerPrefs.SetString("DD", "0");
 		Restart();
@@ -90,10 +103,10 @@ public class LifeTests : GameTest {
 	}
 
 	[Fact]
-	public void TheAnalyticsSessionOpensAlternatesOnPauseAndClosesOnQuit () {
+	public void TheAnalyticsSessionOpensPausesAndClosesOnQuit () {
 		Boot();
-		Run("pause", "pause", "quit");
+		Run("pause", "quit");
 		string resumed = "Umeng: session resumed, app key stand-in-app-key, channel stand-in-channel";
-		Assert.Equal(new[] { resumed, "Umeng: session paused", resumed, "Umeng: session closed" }, Output.Split('\n').Where(l => l.StartsWith("Umeng")));
+		Assert.Equal(new[] { resumed, "Umeng: session paused", "Umeng: session closed" }, Output.Split('\n').Where(l => l.StartsWith("Umeng")));
 	}
 }

@@ -63,13 +63,13 @@ public class PartsTests : GameTest {
 	}
 
 	[Fact]
-	public void BlocksFallOnceHitGetLightOnFlyBarsAndPlayFrictionOnce () {
+	public void BlocksFallOnceHitUnlessKinematicGetLightOnFlyBarsAndPlayFrictionOnce () {
 		Play(3);
 		Run("wait 0.5");
 		Rigidbody2D body = Find("block1").GetComponent<Rigidbody2D>();
 		Assert.Equal(0, body.gravityScale);
-		Assert.False(Find("block3").GetComponent<Rigidbody2D>().isKinematic);
-		Run("hit block1 block2");
+		Assert.True(Find("block3").GetComponent<Rigidbody2D>().isKinematic);
+		Run("hit block1 block2", "hit block3 block2");
 		Assert.Equal(1, body.gravityScale);
 		Collision2D bar = new Collision2D(Find("flyBar(Clone)").GetComponent<Collider2D>());
 		body.SendMessage("OnCollisionStay2D", bar);
@@ -82,6 +82,7 @@ public class PartsTests : GameTest {
 		Source("frictionSource").Stop();
 		Run("wait 0.02");
 		Assert.False(Playing("frictionSource"));
+		Assert.Equal(0, Find("block3").transform.position.y);
 	}
 
 	[Fact]
