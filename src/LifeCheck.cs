@@ -1,5 +1,4 @@
 using System;
-using System.ComponentModel.Design;
 using System.Globalization;
 using UnityEngine;
 
@@ -21,7 +20,7 @@ public class LifeCheck : MonoBehaviour {
     public float CD = 30f;
     private int maxLife = 15;
     public string[] YYDD;
-    private bool isFouce;
+    private bool isFocus;
 	
 
 	void Awake () {
@@ -70,7 +69,7 @@ public class LifeCheck : MonoBehaviour {
             // Both times become seconds since midnight, read as hour:minute:second. For example,
             // 10:05:30 gives 36000 + 300 + 30 = 36330.
             SpliteTimes2 = DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture).Split(':');
-            string[] timeset = noDestroy._getInstance.timelist[0].ToString().Split(':');
+            string[] timeset = noDestroy._getInstance.timelist[0].Split(':');
 
             currentSecond = (SecondCalculate(float.Parse(SpliteTimes2[0]), 0) + SecondCalculate(float.Parse(SpliteTimes2[1]), 1) +
                              float.Parse(SpliteTimes2[2]));
@@ -206,8 +205,8 @@ public class LifeCheck : MonoBehaviour {
     {
         // The flag flips on every call, so this assumes focus events alternate, starting with a
         // gain.
-        isFouce = !isFouce;
-        if (isFouce)
+        isFocus = !isFocus;
+        if (isFocus)
         {
             if (noDestroy._getInstance.Ischeck)
             {
@@ -250,7 +249,7 @@ public class LifeCheck : MonoBehaviour {
             SpliteTimes2 = DateTime.Now.ToString("HH:mm:ss", CultureInfo.InvariantCulture).Split(':');
             currentSecond = (SecondCalculate(float.Parse(SpliteTimes2[0]), 0) + SecondCalculate(float.Parse(SpliteTimes2[1]), 1) +
                              float.Parse(SpliteTimes2[2]));
-            string[] timeset = noDestroy._getInstance.timelist[0].ToString().Split(':');
+            string[] timeset = noDestroy._getInstance.timelist[0].Split(':');
             targetSecond = (SecondCalculate(float.Parse(timeset[0]), 0) + SecondCalculate(float.Parse(timeset[1]), 1) +
                             float.Parse(timeset[2]));
 
