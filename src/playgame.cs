@@ -227,8 +227,7 @@ public class playgame : MonoBehaviour {
 					if (isClickArea&&!isPause) {
 
 						isTouchUp = false;
-						Vector3 cameraPos = Input.mousePosition;
-						Vector3 worldPos = CameraTOworld (cameraPos);
+						Vector3 worldPos = CameraToWorld (Input.mousePosition);
 						touchBegan = new Vector3 (worldPos.x, worldPos.y, 0);
 						qiu = (GameObject)Instantiate (qiuPrefab [qiuId], touchBegan, Quaternion.Euler (0, 0, 0));
 						switch (qiuId) {
@@ -253,7 +252,7 @@ public class playgame : MonoBehaviour {
 						if (PlayerPrefs.GetInt ("yindao") == 1) {
 							ui_panel [6].SetActive (false);
 						}
-						pos = CameraTOworld (Input.mousePosition);
+						pos = CameraToWorld (Input.mousePosition);
 						RotateTo ();
 
 						if (Vector3.Distance (touchBegan, pos) - 10 <= 0.2f) {
@@ -276,8 +275,6 @@ public class playgame : MonoBehaviour {
 						isClickArea = false;
 						refreshEmitCount ();
 						RotateTo ();
-						Vector3 cameraPos = Input.mousePosition;
-						Vector3 worldPos = CameraTOworld (cameraPos);
 						touchEnded = new Vector3 (pos.x, pos.y, 0);
 						emitVector = -(touchEnded - touchBegan);
 						totalScore += qiu.GetComponent<emitBallControl> ().score;
@@ -293,12 +290,11 @@ public class playgame : MonoBehaviour {
 		}
 		#endregion
 	}
-	private Vector3 CameraTOworld(Vector3 _cameraPos){
+	private Vector3 CameraToWorld(Vector3 _cameraPos){
 		return Camera.main.ScreenToWorldPoint (_cameraPos);
 	}
 	private void RotateTo() {
-		Vector3 vec = pos;
-		Quaternion quaternion = Quaternion.FromToRotation(-Vector2.up, vec - touchBegan);
+		Quaternion quaternion = Quaternion.FromToRotation(-Vector2.up, pos - touchBegan);
 		qiu.transform.rotation = Quaternion.Euler(0f, 0f, quaternion.eulerAngles.z);
 	}
 	//获取单例
