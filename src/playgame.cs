@@ -38,7 +38,7 @@ public class playgame : MonoBehaviour {
 	public GameObject[]  xing;
 	public GameObject nextLevel;
 	public GameObject daojishi;
-	private int[] One= new int[3]{30,50,90};
+	private int[] starScores= new int[3]{30,50,90};
 	private int maxLevel = 60;
 	public UILabel m_life;
 	public GameObject[] btn_qiu;
@@ -134,10 +134,10 @@ public class playgame : MonoBehaviour {
 		levelID.text = PlayerPrefs.GetInt ("useLevel").ToString();
 		emit_count.text = main_level.GetComponent<level> ().emitCount.ToString();
 		levelCubeCount = main_level.GetComponent<level> ().cubeCount;
-		One [0] = main_level.GetComponent<level> ().One;
-		targetScore.text = One [0].ToString ();
-		One [1] = main_level.GetComponent<level> ().Two;
-		One [2] = main_level.GetComponent<level> ().three;
+		starScores [0] = main_level.GetComponent<level> ().One;
+		targetScore.text = starScores [0].ToString ();
+		starScores [1] = main_level.GetComponent<level> ().Two;
+		starScores [2] = main_level.GetComponent<level> ().three;
 	}
 
 	void Update () {
@@ -323,10 +323,10 @@ public class playgame : MonoBehaviour {
 
 					switch (scoreID) {
 					case 1:
-						targetScore.text = One [scoreID - 1].ToString ();
+						targetScore.text = starScores [scoreID - 1].ToString ();
 						break;
 					case 2:
-						targetScore.text = One [scoreID - 1].ToString ();
+						targetScore.text = starScores [scoreID - 1].ToString ();
 						xing [0].GetComponent<UISprite> ().spriteName = "yx_xing";
 						isTargetSuccess = true;
 
@@ -335,7 +335,7 @@ public class playgame : MonoBehaviour {
 						soundControl.getInstance ().playDaojishi ();
 						break;
 					case 3:
-						targetScore.text = One [scoreID - 1].ToString ();
+						targetScore.text = starScores [scoreID - 1].ToString ();
 						xing [1].GetComponent<UISprite> ().spriteName = "yx_xing";
 						soundControl.getInstance ().playAddStar ();
 						break;
@@ -346,11 +346,11 @@ public class playgame : MonoBehaviour {
 					}
 				
 				}else if(scoreID >= 2) {
-					if (totalScore < One [scoreID - 2]) {
+					if (totalScore < starScores [scoreID - 2]) {
 						scoreID--;
 						switch (scoreID) {
 						case 1:
-							targetScore.text = One [scoreID - 1].ToString ();
+							targetScore.text = starScores [scoreID - 1].ToString ();
 							xing [0].GetComponent<UISprite> ().spriteName = "yx_xing_1";
 							nextLevel.SetActive (false);
 							_time = 0;
@@ -362,11 +362,11 @@ public class playgame : MonoBehaviour {
 
 							break;
 						case 2:
-							targetScore.text = One [scoreID - 1].ToString ();
+							targetScore.text = starScores [scoreID - 1].ToString ();
 							xing [1].GetComponent<UISprite> ().spriteName = "yx_xing_1";
 							break;
 						case 3:
-							targetScore.text = One [scoreID - 1].ToString ();
+							targetScore.text = starScores [scoreID - 1].ToString ();
 							xing [2].GetComponent<UISprite> ().spriteName = "yx_xing_1";
 							break;
 
