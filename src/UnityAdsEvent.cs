@@ -20,9 +20,9 @@ public class UnityAdsEvent:MonoBehaviour{
 				options.pause = true;
 				// Only a finished view moves on; a failed or skipped ad leaves the player where
 				// they are.
-				options.resultCallback = rr =>
+				options.resultCallback = result =>
 				{
-					switch (rr)
+					switch (result)
 					{
 						case ShowResult.Failed:
 							break;
@@ -66,9 +66,9 @@ public class UnityAdsEvent:MonoBehaviour{
 				Debug.Log("unity ads is ready show,please waiiting......");
 				var options = new ShowOptions();
 				options.pause = true;
-				options.resultCallback = rr =>
+				options.resultCallback = result =>
 				{
-					switch (rr)
+					switch (result)
 					{
 						case ShowResult.Finished:
 							break;
